@@ -42,7 +42,6 @@ namespace UnityEngine
 		{
 			Input.key = key;
 			Frame();
-			Input.key = null;
 		}
 
 		public static void Run(float seconds)
@@ -97,7 +96,7 @@ namespace UnityEngine
 		// Components of active objects in the scene; behaviours only while enabled.
 		internal static IEnumerable<T> Live<T>() where T : Component
 		{
-			return scene.Where(g => g.activeSelf).SelectMany(g => g.GetComponents<T>()).Where(IsLive);
+			return scene.SelectMany(g => g.GetComponents<T>()).Where(IsLive);
 		}
 
 		static bool IsLive(Component c)
