@@ -339,6 +339,7 @@ public class Gui_Start : MonoBehaviour {
 		else if (!ball.end && m )
 		{
 			m = false;
+			start = false;
 			Staart.SetActive(true);
 			// Restores the trigger and collider so taps toggle again.
 			gameObject.collider2D.isTrigger = true;

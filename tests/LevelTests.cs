@@ -53,6 +53,9 @@ public class GuiStartTests
 		Assert.False(Get<ball>("ball").end);
 		Assert.True(Obj("Start").activeSelf);
 		Assert.True(Get<CircleCollider2D>("Start_Stop").enabled);
+		Tap(736, 432); // one tap starts the new attempt
+		Assert.True(Obj("Stop").activeSelf);
+		Assert.False(Obj("Start").activeSelf);
 	}
 }
 
