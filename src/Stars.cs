@@ -88,7 +88,7 @@ public class Stars : MonoBehaviour {
 			bb = bb + 1f * Time.deltaTime;
 		}
 		// A round ends after time2 seconds, or once the ball rests after more than one second.
-		if ((bb >= time2 && end == false && kills > OneStar) || (end == false && ball.rigidbody2D.velocity.y == 0f && ball.rigidbody2D.velocity.x == 0f && bb > 1f && kills >= OneStar)) {
+		if ((bb >= time2 && end == false && kills >= OneStar) || (end == false && ball.rigidbody2D.velocity.y == 0f && ball.rigidbody2D.velocity.x == 0f && bb > 1f && kills >= OneStar)) {
 			end = true;
 				if(stars == 2 && bip == false)
 				{

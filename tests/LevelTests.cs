@@ -140,7 +140,7 @@ public class StarsTests
 	}
 
 	[Fact]
-	public void SilverWhenTime2RunsOutIsSavedAndSilentWithoutSound()
+	public void SilverOrBronzeWhenTime2RunsOutIsSavedAndSilentWithoutSound()
 	{
 		Load("level2");
 		Obj("floor").SetActive(false); // the ball never rests
@@ -152,6 +152,13 @@ public class StarsTests
 		Assert.Equal(2, PlayerPrefs.GetInt("level2"));
 		Assert.Equal(1, PlayerPrefs.GetInt("liv3"));
 		Assert.DoesNotContain("sound", Printed);
+		Load("level2");
+		Obj("floor").SetActive(false);
+		Obj("балка_2").SetActive(false); // kills reach OneStar exactly
+		Tap(736, 432);
+		Do("wait 11.3");
+		Assert.True(Get<Stars>("Stars").bronza);
+		Assert.Equal(1, PlayerPrefs.GetInt("level2"));
 	}
 
 	[Fact]
