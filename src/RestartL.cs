@@ -6,7 +6,6 @@ public class RestartL : MonoBehaviour {
 		// Start_Stop is looked up in Start, so a hit before then has no object to compare against.
 		if(other == p.GetComponent<Gui_Start>().point.collider2D){
 			if(transform.position.y > -4f){
-				Application.LoadLevel(Application.loadedLevel);
 				// The level name is stored before Load is requested, so the loading scene can read
 				// it.
 				PlayerPrefs.SetString("level" , Application.loadedLevelName);
