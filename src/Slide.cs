@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Slide : MonoBehaviour {
 	private bool m;
-	private Vector3 s = new Vector3(0f , 0f , 0f);
-	private Vector3 e = new Vector3(0f , 0f , 0f);
+	private Vector3 s = Vector3.zero;
+	private Vector3 e = Vector3.zero;
 	// Use this for initialization
 	void Start () {}
 	// Update is called once per frame
@@ -12,31 +12,31 @@ public class Slide : MonoBehaviour {
 			s = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		}
 		if(Input.GetMouseButton (0)){
-			if(this.m == false){
+			if(m == false){
 				e = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			}else{
-				s = new Vector3(0f , 0f , 0f);
-				e = new Vector3(0f , 0f , 0f);
+				s = Vector3.zero;
+				e = Vector3.zero;
 			}
 		}
 		if(Input.GetMouseButtonUp (0)){
-			s = new Vector3(0f , 0f , 0f);
-			e = new Vector3(0f , 0f , 0f);
-			this.m = false;
+			s = Vector3.zero;
+			e = Vector3.zero;
+			m = false;
 		}
 		// Past either limit the view is clamped and m is set, so scrolling freezes until the
 		// button is released.
 		if(transform.position.y > 12.7872f){
-			this.m = true;
+			m = true;
 			transform.position = new Vector3(transform.position.x , 12.7872f);
-			s = new Vector3(0f , 0f , 0f);
-			e = new Vector3(0f , 0f , 0f);
+			s = Vector3.zero;
+			e = Vector3.zero;
 		}
 		else if(transform.position.y < -12.6015f){
-			this.m = true;
+			m = true;
 			transform.position = new Vector3(transform.position.x , -12.6015f);
-			s = new Vector3(0f , 0f , 0f);
-			e = new Vector3(0f , 0f , 0f);
+			s = Vector3.zero;
+			e = Vector3.zero;
 		}
 		// The drag must exceed two world units before scrolling starts, at eight units per second.
 		if(s.y + 2f < e.y){

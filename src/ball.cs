@@ -18,7 +18,7 @@ public class ball : MonoBehaviour {
 		if (!start && m) {
 			m = false;
 			transform.position = home;
-			rigidbody2D.velocity = new Vector2 (0, 0);
+			rigidbody2D.velocity = Vector2.zero;
 			stars.kills = 0;
 		}
 		end = stars.end;

@@ -136,7 +136,7 @@ namespace UnityEngine
 					&& colliders.Any(c => c.gameObject != body.gameObject && !c.isTrigger && c.Overlaps(own)))
 				{
 					body.transform.position = from;
-					body.velocity = new Vector2(0f, 0f);
+					body.velocity = Vector2.zero;
 				}
 			}
 			var now = new HashSet<(Collider2D, Collider2D)>();

@@ -147,7 +147,7 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		internal virtual Vector2 half { get { return new Vector2(0f, 0f); } }
+		internal virtual Vector2 half { get { return Vector2.zero; } }
 
 		// Bounding boxes are enough for this game.
 		internal bool Overlaps(Collider2D other)
