@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Point : MonoBehaviour {
 	public GameObject point;
-	private GameObject prefab;
+	private GameObject marker;
 	public ball ball;
 	public bool m;
 	public bool stop;
@@ -15,12 +15,12 @@ public class Point : MonoBehaviour {
 				m = true;
 				// A marker is spawned only while the ball has not been launched, so aiming stops
 				// once it flies.
-				prefab = (GameObject)Instantiate (point);
-				prefab.transform.position = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+				marker = (GameObject)Instantiate (point);
+				marker.transform.position = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		}				
 		if (Input.GetMouseButtonUp (0)) {
 				// The release clears the marker and both flags even when no marker was made.
-				Destroy (prefab , 0.01f);
+				Destroy (marker , 0.01f);
 				m = false;
 				stop = false;
 		}
