@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class RestartL : MonoBehaviour {
-	private GameObject p;
+	private GameObject startStop;
 	void OnTriggerEnter2D(Collider2D other){
 		// Start_Stop is looked up in Start, so a hit before then has no object to compare against.
-		if(other == p.GetComponent<Gui_Start>().point.collider2D){
+		if(other == startStop.GetComponent<Gui_Start>().point.collider2D){
 			if(transform.position.y > -4f){
 				// The level name is stored before Load is requested, so the loading scene can read
 				// it.
@@ -14,7 +14,7 @@ public class RestartL : MonoBehaviour {
 		}
 	}
 	void Start () {
-		p = GameObject.Find("Start_Stop");
+		startStop = GameObject.Find("Start_Stop");
 	}
 	
 	// Update is called once per frame
