@@ -10,7 +10,7 @@ public class Stars : MonoBehaviour {
 	public float time2 = 10f;
 	public string liv;
 	public string lebel;
-	private string ll;
+	private string unlockKey;
 	public int kills;
 	public int stars;
 	public string level;
@@ -26,7 +26,7 @@ public class Stars : MonoBehaviour {
 	public bool gold;
 	public bool end;
 	public ball ball;
-	private float bb;
+	private float runTime;
 	public bool m;
 	private bool bip;
 	// Use this for initialization
@@ -42,7 +42,7 @@ public class Stars : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (ball.start == false) {
-				bb = 0f;
+				runTime = 0f;
 		}
 		if (end == false && bronza == true) {
 			Destroy (br);
@@ -75,31 +75,31 @@ public class Stars : MonoBehaviour {
 				StartCoroutine(END());
 			go = (GameObject)Instantiate (g);
 			gold = true;		 
-			ll = liv + lebel;
+			unlockKey = liv + lebel;
 			PlayerPrefs.SetInt (level, stars);
-			PlayerPrefs.SetInt (ll, 1);
+			PlayerPrefs.SetInt (unlockKey, 1);
 		}
 		if (end == false) {
 			bip = false;
 		}
 
 		if (ball.start == true) {
-			// bb counts seconds since launch and is reset whenever the ball is not launched.
-			bb = bb + 1f * Time.deltaTime;
+			// runTime counts seconds since launch and is reset whenever the ball is not launched.
+			runTime = runTime + Time.deltaTime;
 		}
 		// A round ends after time2 seconds, or once the ball rests after more than one second.
-		if ((bb >= time2 && end == false && kills >= OneStar) || (end == false && ball.rigidbody2D.velocity.y == 0f && ball.rigidbody2D.velocity.x == 0f && bb > 1f && kills >= OneStar)) {
+		if ((runTime >= time2 && end == false && kills >= OneStar) || (end == false && ball.rigidbody2D.velocity.y == 0f && ball.rigidbody2D.velocity.x == 0f && runTime > 1f && kills >= OneStar)) {
 			end = true;
 				if(stars == 2 && bip == false)
 				{
 				si = (GameObject)Instantiate (s);
 				StartCoroutine(END());
 				silver = true;
-				ll = liv + lebel;
+				unlockKey = liv + lebel;
 				// Silver is saved only over a stored result below three, keeping a saved gold.
 				if (PlayerPrefs.GetInt (level) < 3) {					
 						PlayerPrefs.SetInt (level, stars);
-						PlayerPrefs.SetInt (ll, 1);
+						PlayerPrefs.SetInt (unlockKey, 1);
 				}
 					bip = true;
 				} else if (stars == 1 && bip == false) {
@@ -109,9 +109,9 @@ public class Stars : MonoBehaviour {
 						// Bronze is saved only over a stored result below two, and bip is set only
 						// then.
 						if (PlayerPrefs.GetInt (level) < 2) {
-							ll = liv + lebel;
+							unlockKey = liv + lebel;
 							PlayerPrefs.SetInt (level, stars);
-							PlayerPrefs.SetInt (ll, 1);
+							PlayerPrefs.SetInt (unlockKey, 1);
 						bip = true;
 						}
 				}
