@@ -99,7 +99,7 @@ public static class Program
 
 	// The ball falls onto Batut_45, flies right through beams 1 to 3 onto Batut_45m, is thrown up,
 	// falls back, is thrown left and comes to rest on the floor. A fourth beam hangs off its path.
-	static void Level(int beams, string next, string lebel)
+	static void Level(int beams, string next, string nextNumber)
 	{
 		Camera();
 		var ballObject = Make("ball", -6f, 3f);
@@ -122,7 +122,7 @@ public static class Program
 		stars.ThreeStar = beams;
 		stars.level = Application.loadedLevelName;
 		stars.liv = "liv";
-		stars.lebel = lebel;
+		stars.lebel = nextNumber;
 		stars.ball = run;
 		stars.g = Engine.Prefab("gold");
 		stars.s = Engine.Prefab("silver");
